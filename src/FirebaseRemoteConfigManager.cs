@@ -95,7 +95,9 @@ public class FirebaseRemoteConfigManager : MonoBehaviour
                     }
                     break;
                 case LastFetchStatus.Success:
-                    // Overwrites the bundled JSON so ParseJSON reads the remote values.
+                    // Activates what was fetched, which a check while Pending could not, and
+                    // overwrites the bundled JSON so ParseJSON reads the remote values.
+                    FirebaseRemoteConfig.ActivateFetched();
                     defaultEconomyJSON = FirebaseRemoteConfig.GetValue("ConfigJSON").StringValue;
                     Debug.Log("FIREBASE_SUCCESS: Configuración remota cargada con éxito, enviando evento con estado actual, cargando JSON remoto");
                     Firebase.Analytics.FirebaseAnalytics.LogEvent("remote_config_status", "status", FirebaseRemoteConfig.Info.LastFetchStatus.ToString());

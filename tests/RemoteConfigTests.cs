@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -82,6 +83,23 @@ public class RemoteConfigTests
         File.Copy(Template, template);
         Play(12);
         File.Delete(template);
+        Assert.Equal(RemoteHeld, Held());
+    }
+
+    [Fact]
+    public void FetchPendingAtTheTwoSecondCheckLoadsTheRemoteJsonOnceItCompletes()
+    {
+        string pipe = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        Process.Start("mkfifo", pipe).WaitForExit();
+        Launch(Bundled, pipe);
+        Engine.Advance(manager, 2.0f);
+        Assert.Equal(1, Count("FIREBASE_PENDING"));
+        Assert.Equal(BundledHeld, Held());
+
+        File.WriteAllText(pipe, File.ReadAllText(Template));
+        WaitForFetch();
+        Engine.Advance(manager, 1.0f);
+        File.Delete(pipe);
         Assert.Equal(RemoteHeld, Held());
     }
 
