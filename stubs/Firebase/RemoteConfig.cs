@@ -4,8 +4,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading.Tasks;
 using System.Text.Json;
+using System.Threading.Tasks;
 
 namespace Firebase.RemoteConfig
 {
@@ -66,14 +66,12 @@ namespace Firebase.RemoteConfig
         }
 
         // Fetched values are not seen until activated.
-        public static bool ActivateFetched()
+        public static void ActivateFetched()
         {
-            if (Info.fetched == null)
+            if (Info.fetched != null)
             {
-                return false;
+                active = Info.fetched;
             }
-            active = Info.fetched;
-            return true;
         }
 
         // The active value, else the default.

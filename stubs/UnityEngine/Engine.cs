@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         // Sets a serialized field, as the Inspector does.
         public static void SetSerializedField(MonoBehaviour component, string name, object value) =>

@@ -26,7 +26,7 @@ namespace UnityEngine
         // Finds the method by name, private ones too, and calls it after the given seconds.
         public void Invoke(string methodName, float time)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = GetType().GetMethod(methodName, Engine.Members);
             Schedule(time, () => method.Invoke(this, null));
         }
 
