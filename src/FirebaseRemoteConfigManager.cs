@@ -167,8 +167,8 @@ public class FirebaseRemoteConfigManager : MonoBehaviour
 
         #region economy
         float newRegularAdsDelay = 10f;
-        // float.Parse uses the current culture's decimal separator.
-        try { newRegularAdsDelay = float.Parse(firebaseConfigData.simu_configure_info[0].delay_regular_ads); }
+        // One JSON serves every device, so floats are read with a dot in any phone language.
+        try { newRegularAdsDelay = float.Parse(firebaseConfigData.simu_configure_info[0].delay_regular_ads, System.Globalization.CultureInfo.InvariantCulture); }
         catch (System.Exception ex)
         {
             Debug.LogError("Error al parsear el parametro delay_regular_ads");
@@ -178,7 +178,7 @@ public class FirebaseRemoteConfigManager : MonoBehaviour
         Singleton<Manager_Ads>.instance.data.regularAdsDelay = newRegularAdsDelay;
 
         float newActionPhaseAdsDelay = 165f;
-        try { newActionPhaseAdsDelay = float.Parse(firebaseConfigData.simu_configure_info[0].delay_action_phase_ads); }
+        try { newActionPhaseAdsDelay = float.Parse(firebaseConfigData.simu_configure_info[0].delay_action_phase_ads, System.Globalization.CultureInfo.InvariantCulture); }
         catch (System.Exception ex)
         {
             Debug.LogError("Error al parsear el parametro delay_action_phase_ads");

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -113,6 +114,24 @@ public class RemoteConfigTests
         Play(6);
         Assert.Equal(1, Count("[Analytics]"));
         Assert.Equal(1, Count("[Analytics] remote_config_status status=Failure"));
+    }
+
+    [Fact]
+    public void DelaysReadTheSameOnAPhoneSetToSpanish()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+        try
+        {
+            Launch(Bundled.Replace("\"10\"", "\"7.5\"").Replace("\"165\"", "\"16.5\""), null);
+            Play(2);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        AdsData data = Singleton<Manager_Ads>.instance.data;
+        Assert.Equal((7.5f, 16.5f), (data.regularAdsDelay, data.actionPhaseDelay));
     }
 
     [Theory]
