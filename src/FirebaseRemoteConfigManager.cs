@@ -143,7 +143,7 @@ public class FirebaseRemoteConfigManager : MonoBehaviour
         }
         
         #region crossPromo
-        int newPromoMenu = -1;
+        int newPromoMenu = (int)Promo.None;
         // Only the first element of simu_configure_info is read.
         try { newPromoMenu = int.Parse(firebaseConfigData.simu_configure_info[0].promo_menu); }
         catch (System.Exception ex)
@@ -154,7 +154,7 @@ public class FirebaseRemoteConfigManager : MonoBehaviour
 
         Singleton<Manager_CrossPromotion>.instance.SetPromoMenuID(newPromoMenu);
 
-        int newPromoPause = -1;
+        int newPromoPause = (int)Promo.None;
         try { newPromoPause = int.Parse(firebaseConfigData.simu_configure_info[0].promo_pause); }
         catch (System.Exception ex)
         {
